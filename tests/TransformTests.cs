@@ -11,14 +11,15 @@ namespace Tests
         const string Xml = "<!DOCTYPE r [<!ENTITY c 'Oslo'>]><r><i>a</i><i>&c;</i><i>b</i></r>";
         const string Sql = "INSERT INTO t VALUES ('a');\nINSERT INTO t VALUES ('Oslo');\nINSERT INTO t VALUES ('b');\n";
 
+        readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
         // Writes the input, a file its external entity may name and the style sheet, then returns the output file's text.
-        static string Run(Action<string, string, string> bgTransform, string xml)
+        string Run(Action<string, string, string> bgTransform, string xml, string xsl = Xslt)
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "secret.txt"), "secret");
             File.WriteAllText(Path.Combine(dir, "in.xml"), xml);
-            File.WriteAllText(Path.Combine(dir, "t.xsl"), Xslt);
+            File.WriteAllText(Path.Combine(dir, "t.xsl"), xsl);
             bgTransform(Path.Combine(dir, "in.xml"), Path.Combine(dir, "t.xsl"), Path.Combine(dir, "out.sql"));
             return File.ReadAllText(Path.Combine(dir, "out.sql"));
         }
@@ -38,6 +39,17 @@ namespace Tests
             const string xml = "<!DOCTYPE r [<!ENTITY e SYSTEM 'secret.txt'>]><r><i>&e;</i></r>";
             Assert.Equal("INSERT INTO t VALUES ('');\n", Run(TranformXMLDLL.Dummy.BGTransform, xml));
             Assert.Equal("INSERT INTO t VALUES ('');\n", Run(TransformXML32.Dummy.BGTransform, xml));
+        }
+
+        [Fact]
+        public void TransformErrorReleasesOutputFile()
+        {
+            string xsl = Xslt.Replace("<xsl:for-each", "<xsl:message terminate='yes'>x</xsl:message><xsl:for-each");
+            foreach (var bgTransform in new Action<string, string, string>[] { TranformXMLDLL.Dummy.BGTransform, TransformXML32.Dummy.BGTransform, new TransformXML.TransformXMLclass().BGTransform })
+            {
+                Assert.ThrowsAny<Exception>(() => Run(bgTransform, Xml, xsl));
+                File.Open(Path.Combine(dir, "out.sql"), FileMode.Open, FileAccess.Write, FileShare.None).Close();
+            }
         }
     }
 }

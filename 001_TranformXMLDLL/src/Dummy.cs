@@ -29,10 +29,15 @@ namespace TranformXMLDLL
 
             // Create a text writer and apply the transformation
             XmlTextWriter writer = new XmlTextWriter(pSQLoutput, null);
-            transform.Transform(theDocument, writer);
-
-            // Save and close writer
-            writer.Close();
+            try
+            {
+                transform.Transform(theDocument, writer);
+            }
+            finally
+            {
+                // Save and close writer
+                writer.Close();
+            }
         }
     }
 }

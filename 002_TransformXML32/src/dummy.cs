@@ -28,9 +28,15 @@ namespace TransformXML32
         // Execute the transform and output the results to a file.
         XmlTextWriter xmlOut = new XmlTextWriter(pSQLoutput, null);
         
-        myXSLTransform.Transform(modelInformation, xmlOut);
-        // Close flushes buffered output to the file.
-        xmlOut.Close();
+        try
+        {
+            myXSLTransform.Transform(modelInformation, xmlOut);
+        }
+        finally
+        {
+            // Close flushes buffered output to the file.
+            xmlOut.Close();
+        }
         }
     }
 }

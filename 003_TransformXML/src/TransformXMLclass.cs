@@ -14,10 +14,16 @@ namespace TransformXML
             myXslTrans.Load(pXSLTFile);
             // A null encoding writes UTF-8 and leaves the encoding out of the XML declaration.
             XmlTextWriter myWriter = new XmlTextWriter(pSQLoutput, null);
-            myXslTrans.Transform(XMLdoc, myWriter);
-            // Closing flushes buffered output, so without it the output file can be left
-            // incomplete.
-            myWriter.Close();
+            try
+            {
+                myXslTrans.Transform(XMLdoc, myWriter);
+            }
+            finally
+            {
+                // Closing flushes buffered output, so without it the output file can be left
+                // incomplete.
+                myWriter.Close();
+            }
         }
     }
 }
