@@ -9,7 +9,6 @@ namespace TransformXML32
 
      public static void BGTransform(String pXMLFile, String pXSLTFile, String pSQLoutput)
        {
-        // Create the XslCompiledTransform and load the style sheet.
         XmlReaderSettings readerSettings = new XmlReaderSettings();
         readerSettings.DtdProcessing = DtdProcessing.Parse;
         // No resolver: external DTDs and entities are not fetched; only inline declarations
@@ -22,6 +21,7 @@ namespace TransformXML32
             modelInformation = new XPathDocument(modelReader);
         }
 
+        // Create the XslCompiledTransform and load the style sheet.
         XslCompiledTransform myXSLTransform = new XslCompiledTransform();
         myXSLTransform.Load(pXSLTFile);
 
