@@ -23,7 +23,7 @@ namespace TranformXMLDLL
                 theDocument = new XPathDocument(reader);
             }
 
-            // Create the xslCompiledTransform and load it
+            // Create the XslCompiledTransform and load it
             XslCompiledTransform transform = new XslCompiledTransform();
             transform.Load(pXSLTFile);
 
